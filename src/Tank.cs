@@ -1,0 +1,127 @@
+using UnityEngine;
+
+public class Tank : MonoBehaviour 
+{
+	public AudioSource tankEngineSound;
+	public AudioSource tankExposeSound;
+	public GameObject gunTower;
+	/// <summary>
+	/// x caps upward tilt (read as 360 - x), y caps downward tilt, in degrees.
+	/// </summary>
+	public Vector2 gunTowerXAxisLimit = new Vector2(20,5);
+	public ParticleSystem deadParticleEffect;
+
+	protected GameMainLogic logic;
+	protected Attack attack;
+	
+	protected void InitTank()
+	{
+		logic = FindObjectOfType(typeof(GameMainLogic)) as GameMainLogic;
+		
+		attack = GetComponent<Attack>();
+	}
+
+	// Use this for initialization
+	void Start () 
+	{
+		InitTank();
+	
+	}
+	
+	/// <summary>
+	/// Stats come from the "tanks" table under the given key; InitTank must run first so attack is
+	/// set.
+	/// </summary>
+	protected void LoadData(string key)
+	{
+		DataAdapter adapter = FindObjectOfType(typeof(DataAdapter)) as DataAdapter;
+		
+		attack.bulletRate 		= adapter.GetIntValue("tanks",key,"bulletRate");
+		attack.damagePerHit 	= adapter.GetIntValue("tanks",key,"bulletDamage");
+		attack.attackDistance 	= adapter.GetIntValue("tanks",key,"attackDistance");
+		attack.attackInterval 	= adapter.GetFloatValue("tanks",key,"attackInterval");
+		attack.attackDuration 	= adapter.GetFloatValue("tanks",key,"attackDuration");
+		
+		GetComponentInChildren<Health>().maxHealth = adapter.GetIntValue("tanks",key,"health");
+		
+		
+	}
+	
+	protected void VehicleRotate(Vector3 eulerAngles)
+	{
+		transform.Rotate(eulerAngles);
+	}
+	
+	protected void VehicleMove(Vector3 moveDetla)
+	{
+		transform.Translate(moveDetla);
+	}
+	
+	protected void AimToAngle(Vector3 eulerAngles)
+	{
+		gunTower.transform.localEulerAngles = eulerAngles;
+	}
+	
+	protected void AimAddAngle(Vector3 addAngle)
+	{
+		Vector3 cur = gunTower.transform.localEulerAngles;
+		
+		Vector3 t = cur + addAngle;
+		
+		gunTower.transform.localEulerAngles = t;
+		
+		LimitTowerRotation();
+		
+	}
+	void LimitTowerRotation()
+	{
+		Vector3 xy = gunTower.transform.localEulerAngles;
+		
+		// Local pitch at or above 180 is upward tilt; example with limit 20 it is clamped to at
+		// least 340.
+		if(xy.x >= 180)
+		{
+			xy.x = Mathf.Clamp(xy.x,360 - gunTowerXAxisLimit.x,360);
+		}
+		else
+		{
+			xy.x = Mathf.Clamp(xy.x,-100,gunTowerXAxisLimit.y);
+		}
+
+		xy.z = 0;
+		
+		gunTower.transform.localEulerAngles = xy;
+	}
+	
+	public void AimToTarget(Transform target)
+	{
+		AimToPosition(target.position);
+	}
+	protected void AimToPosition(Vector3 position)
+	{
+		// Direction is taken from the tank's position, not the turret's.
+		Vector3 dt = position - transform.position;
+		
+		Quaternion rot = Quaternion.LookRotation(dt);
+		
+		gunTower.transform.rotation = rot;
+		
+		LimitTowerRotation();
+	}
+	
+	protected Vector3 GetAimPosition()
+	{
+		RaycastHit hit = new RaycastHit();
+		
+		if(Physics.Raycast(new Ray(){origin = attack.bullets.transform.position,direction = gunTower.transform.forward},out  hit, Mathf.Infinity))
+		{
+			return hit.point;
+			
+		}
+		
+		// Vector3.zero also means nothing was hit.
+		return Vector3.zero;
+	}
+	
+
+}
