@@ -128,7 +128,10 @@ public class Player : Tank
 	void Update () 
 	{
 		if(logic.isPaused)
+		{
+			attack.attack = false;
 			return;
+		}
 	
 		// After death all input is ignored, so the sea check cannot call OnDead again.
 		if(!isLive)
