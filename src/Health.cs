@@ -15,7 +15,7 @@ public class Health : MonoBehaviour
 		get { return System.Math.Max(0, maxHealth - lost); }
 	}
 
-	public void DecreseHealth(int hit)
+	public void DecreaseHealth(int hit)
 	{
 		if (health <= 0)
 			return;

@@ -214,23 +214,23 @@ public class Player : Tank
 	/// </summary>
 	public void AddCameraAngle(Vector3 angles)
 	{
-		Vector3 eular = cameraBox.transform.eulerAngles;
+		Vector3 euler = cameraBox.transform.eulerAngles;
 		
-		eular += angles;
+		euler += angles;
 		
-		if(eular.x >= 180)
+		if(euler.x >= 180)
 		{
 			// Example: with cameraRotationMinX 30, upward pitch stops at 330.
-			eular.x = Mathf.Clamp(eular.x,360 - cameraRotationMinX,360);
+			euler.x = Mathf.Clamp(euler.x,360 - cameraRotationMinX,360);
 		}
 		else
 		{
-			eular.x = Mathf.Clamp(eular.x,-100,cameraRotationMaxX);
+			euler.x = Mathf.Clamp(euler.x,-100,cameraRotationMaxX);
 		}
 		
 		// Zeroing roll keeps the camera level after combining angles.
-		eular.z = 0; 
-		cameraBox.transform.eulerAngles = eular;
+		euler.z = 0; 
+		cameraBox.transform.eulerAngles = euler;
 	}
 	
 }

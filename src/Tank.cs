@@ -52,9 +52,9 @@ public class Tank : MonoBehaviour
 		transform.Rotate(eulerAngles);
 	}
 	
-	protected void VehicleMove(Vector3 moveDetla)
+	protected void VehicleMove(Vector3 moveDelta)
 	{
-		transform.Translate(moveDetla);
+		transform.Translate(moveDelta);
 	}
 	
 	protected void AimToAngle(Vector3 eulerAngles)

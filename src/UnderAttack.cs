@@ -17,7 +17,7 @@ public class UnderAttack : MonoBehaviour
 		
 		if(health)
 		{
-			health.DecreseHealth(hit);
+			health.DecreaseHealth(hit);
 		}
 		
 		if(bulletHitSound)

@@ -4,7 +4,7 @@ public class WinTrigger : MonoBehaviour {
 	/// <summary>
 	/// Ensures the win is reported only once, even if several colliders enter.
 	/// </summary>
-	private bool trigged = false;
+	private bool triggered = false;
 	// Use this for initialization
 	void Start () 
 	{
@@ -19,9 +19,9 @@ public class WinTrigger : MonoBehaviour {
 	
 	void OnTriggerEnter(Collider other)
 	{
-		if(!trigged)
+		if(!triggered)
 		{
-			trigged = true;
+			triggered = true;
 			
 			GameMainLogic logic = FindObjectOfType(typeof(GameMainLogic)) as GameMainLogic;
 			

@@ -90,7 +90,7 @@ public class GameTests
 	public void DyingEndsThePlayerOnceAndIgnoresInput()
 	{
 		game.Play("1");
-		Health(game.player).DecreseHealth(100);
+		Health(game.player).DecreaseHealth(100);
 		Assert.Equal("lost", game.logic.result);
 		Assert.False(game.player.tankEngineSound.isPlaying);
 		Assert.True(game.player.deadParticleEffect.isPlaying && game.player.tankExposeSound.isPlaying);
