@@ -32,7 +32,7 @@ public class Player : Tank
 	/// <summary>
 	/// Seconds until the next flip/sea check; the first check runs after 3 seconds.
 	/// </summary>
-	private float flipseaCounter = 3f;//每3秒做一次检测
+	private float flipOrSeaCounter = 3f;//每3秒做一次检测
 
 	// Use this for initialization
 	void Start () 
@@ -72,13 +72,13 @@ public class Player : Tank
 	/// </summary>
 	void DetectFlipOrSea()
 	{
-		if(flipseaCounter < 0)
+		if(flipOrSeaCounter < 0)
 		{
-			flipseaCounter = 3;
+			flipOrSeaCounter = 3;
 		}
 		else
 		{
-			flipseaCounter -= Time.deltaTime;
+			flipOrSeaCounter -= Time.deltaTime;
 			return;
 		}
 		//落海了
@@ -158,8 +158,7 @@ public class Player : Tank
 			
 			if(Input.GetKey(KeyCode.W))
 			{
-				Vector3 dt = new Vector3(0,0,0.5f * moveSpeed * Time.deltaTime); 
-				VehicleMove(dt);
+				VehicleMove(new Vector3(0,0,0.5f * moveSpeed * Time.deltaTime));
 				
 				// Lerp with a time-scaled factor eases volume toward 1 and pitch toward 1.2 while
 				// driving forward.
@@ -176,8 +175,7 @@ public class Player : Tank
 			
 			if(Input.GetKey(KeyCode.S))
 			{
-				Vector3 dt = new Vector3(0,0,-0.5f * moveSpeed * Time.deltaTime); 
-				VehicleMove(dt);
+				VehicleMove(new Vector3(0,0,-0.5f * moveSpeed * Time.deltaTime));
 			}
 			
 			// 鼠标转向

@@ -66,31 +66,29 @@ public class Tank : MonoBehaviour
 	{
 		Vector3 cur = gunTower.transform.localEulerAngles;
 		
-		Vector3 t = cur + addAngle;
-		
-		gunTower.transform.localEulerAngles = t;
+		gunTower.transform.localEulerAngles = cur + addAngle;
 		
 		LimitTowerRotation();
 		
 	}
 	void LimitTowerRotation()
 	{
-		Vector3 xy = gunTower.transform.localEulerAngles;
+		Vector3 euler = gunTower.transform.localEulerAngles;
 		
 		// Local pitch at or above 180 is upward tilt; example with limit 20 it is clamped to at
 		// least 340.
-		if(xy.x >= 180)
+		if(euler.x >= 180)
 		{
-			xy.x = Mathf.Clamp(xy.x,360 - gunTowerXAxisLimit.x,360);
+			euler.x = Mathf.Clamp(euler.x,360 - gunTowerXAxisLimit.x,360);
 		}
 		else
 		{
-			xy.x = Mathf.Clamp(xy.x,-100,gunTowerXAxisLimit.y);
+			euler.x = Mathf.Clamp(euler.x,-100,gunTowerXAxisLimit.y);
 		}
 
-		xy.z = 0;
+		euler.z = 0;
 		
-		gunTower.transform.localEulerAngles = xy;
+		gunTower.transform.localEulerAngles = euler;
 	}
 	
 	public void AimToTarget(Transform target)
@@ -100,11 +98,9 @@ public class Tank : MonoBehaviour
 	protected void AimToPosition(Vector3 position)
 	{
 		// Direction is taken from the tank's position, not the turret's.
-		Vector3 dt = position - transform.position;
+		Vector3 direction = position - transform.position;
 		
-		Quaternion rot = Quaternion.LookRotation(dt);
-		
-		gunTower.transform.rotation = rot;
+		gunTower.transform.rotation = Quaternion.LookRotation(direction);
 		
 		LimitTowerRotation();
 	}
